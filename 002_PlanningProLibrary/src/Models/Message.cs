@@ -1,0 +1,13 @@
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace PlanningProLibrary.Models
+{
+    /// <summary>
+    /// A simple ID and text pair.
+    /// </summary>
+    public class Message
+    {
+        public int ID { set; get; }
+        public string Text { set; get; }
+    }
+}
