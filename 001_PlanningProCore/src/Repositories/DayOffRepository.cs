@@ -1,9 +1,7 @@
 using Apps72.Dev.Data.DbMarshal;
 
 using PlanningProCore.Services;
-using PlanningProCore.Common;
 using PlanningProCore.Helpers;
-using PlanningProCore.Settings;
 
 using PlanningProLibrary.Models;
 

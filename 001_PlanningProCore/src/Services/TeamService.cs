@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 
 using PlanningProCore.Repositories;
-using PlanningProCore.Settings;
 
-using PlanningProLibrary.Ressources;
 
 using PlanningProLibrary.Models;
 
