@@ -19,8 +19,8 @@ namespace PlanningProCore.Helpers
             string text = texts[index].Replace("{BR}", System.Environment.NewLine);
             if (!string.IsNullOrEmpty(insertWord))
             {
-                // "a|b" fills {%} with a and {%1} with b; a leading '|' (position 0) is treated as
-                // a single word.
+                // Words go into the text that already has its line breaks. "a|b" fills {%} with a
+                // and {%1} with b; a leading '|' (position 0) is treated as a single word.
                 if (insertWord.IndexOf("|") > 0)
                 {
                     string[] insertWords = insertWord.Split("|".ToCharArray());
@@ -28,16 +28,13 @@ namespace PlanningProCore.Helpers
                     {
                         string insert = insertWords[x];
                         if (x == 0)
-                            texts[index] = texts[index].Replace("{%}", insert);
+                            text = text.Replace("{%}", insert);
                         else
-                            texts[index] = texts[index].Replace("{%" + x.ToString() + "}", insert);
+                            text = text.Replace("{%" + x.ToString() + "}", insert);
                     }
-                    // Here the text is rebuilt from the raw variant, so {BR} is not converted in
-                    // this branch.
-                    text = texts[index];
                 }
                 else
-                    text = texts[index].Replace("{%}", insertWord);
+                    text = text.Replace("{%}", insertWord);
             }
             return text;
         }

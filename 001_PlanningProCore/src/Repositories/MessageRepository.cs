@@ -29,15 +29,14 @@ namespace PlanningProCore.Repositories
             }
 
             string frenchFile = GetFrenchFile();
-            // Without a French file no texts are loaded at all, not even the chosen language.
+            // Without a French file only the chosen language is read.
             if (!string.IsNullOrEmpty(frenchFile))
             {
                 messages = ReadFile(frenchFile, messages);
-                // Read second so its entries replace French ones with the same ID; IDs missing
-                // from it keep the French text.
-                return ReadFile(AppData.MessagesPath, messages);
             }
-            return messages;
+            // Read second so its entries replace French ones with the same ID; IDs missing
+            // from it keep the French text.
+            return ReadFile(AppData.MessagesPath, messages);
         }
 
         //

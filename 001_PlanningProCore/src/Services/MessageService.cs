@@ -1,12 +1,13 @@
 using System.Collections.Generic;
 
+using PlanningProCore.Interfaces;
 using PlanningProCore.Repositories;
 
 using PlanningProLibrary.Models;
 
 namespace PlanningProCore.Services
 {
-    public class MessageService
+    public class MessageService : IMessageService
     {
         #region variables
 
