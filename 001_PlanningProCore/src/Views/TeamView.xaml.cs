@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using PlanningProCore.Helpers;
 using PlanningProCore.Services;
 using PlanningProLibrary.Models;
@@ -45,7 +46,10 @@ namespace PlanningProCore.Views
         public TeamView(string jsonTeam)
         {
             InitializeComponent();
+            Translation();
             Closed += new System.EventHandler(TeamView_Closed);
+            teamService = new TeamService();
+            listTeams = JsonConvert.DeserializeObject<ObservableCollection<Team>>(jsonTeam);
             teamListBox.ItemsSource = listTeams;
         }
         #endregion
