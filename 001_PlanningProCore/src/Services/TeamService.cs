@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using PlanningProCore.Repositories;
 
-
 using PlanningProLibrary.Models;
 
 namespace PlanningProCore.Services
