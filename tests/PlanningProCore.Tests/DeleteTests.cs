@@ -1,4 +1,5 @@
 using PlanningProCore.Services;
+using PlanningProLibrary.Contacts;
 using System;
 using System.Linq;
 using Xunit;
@@ -58,6 +59,18 @@ namespace PlanningProCore.Tests
         {
             return ((string)TestDatabase.Execute("SELECT group_concat(ID) FROM (SELECT ID FROM Task WHERE IDLastUser = @p0 ORDER BY ID)", uacId) ?? "")
                 .Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(long.Parse).ToArray();
+        }
+
+        [Fact]
+        public void ReadingTheEndOfAnOpenContractLeavesItOpen()
+        {
+            var open = new Res_Contract { DateIn = "2024-03-01" };
+            var empty = new Res_Contract { DateIn = "2024-03-01", DateOut = "" };
+
+            Assert.Equal(DateTime.Today, open.DateOutInternal.Date);
+            Assert.Equal(DateTime.Today, empty.DateOutInternal.Date);
+            Assert.Null(open.DateOut);
+            Assert.Equal("", empty.DateOut);
         }
 
         [Fact]

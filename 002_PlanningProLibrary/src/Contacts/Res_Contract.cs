@@ -46,16 +46,16 @@ namespace PlanningProLibrary.Contacts
             {
                 if (DateOut == null)
                 {
-                    // Same rule as DateInInternal: a missing or unparseable DateOut is replaced
-                    // with today and stored.
-                    return DateOutInternal = DateTime.Now;
+                    // A missing or unparseable DateOut (a contract still open) reads as today
+                    // and, unlike DateIn, is left as it is.
+                    return DateTime.Now;
                 }
                 DateTime dateIn;
                 bool ok = DateTime.TryParseExact(DateOut, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.AllowLeadingWhite, out dateIn);
                 if (ok)
                     return dateIn;
                 else
-                    return DateOutInternal = DateTime.Now;
+                    return DateTime.Now;
             }
             set
             {
