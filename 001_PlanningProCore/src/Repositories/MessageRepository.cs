@@ -35,7 +35,8 @@ namespace PlanningProCore.Repositories
                 messages = ReadFile(frenchFile, messages);
             }
             // Read second so its entries replace French ones with the same ID; IDs missing
-            // from it keep the French text.
+            // from it keep the French text, and without the file the French texts stay.
+            if (!File.Exists(AppData.MessagesPath)) return messages;
             return ReadFile(AppData.MessagesPath, messages);
         }
 

@@ -19,8 +19,8 @@ namespace PlanningProCore.Views
         /// </summary>
         ObservableCollection<Qualification> ListQualifications { get; set; }
         /// <summary>
-        /// Changed only when a new item is selected. An empty selection leaves the previous value
-        /// in place.
+        /// Changed only when a new item is selected or the selected one is deleted. An empty
+        /// selection leaves the previous value in place.
         /// </summary>
         Qualification SelectedQualification;
         private readonly QualificationService qualificationService;
@@ -86,6 +86,7 @@ namespace PlanningProCore.Views
                 if (qualificationService.RemoveQualification(SelectedQualification.ID))
                 {
                     ListQualifications.Remove(SelectedQualification);
+                    SelectedQualification = null;
                 }
             }
             Mouse.OverrideCursor = Cursors.Arrow;

@@ -73,8 +73,8 @@ namespace PlanningProCore.Views
             // récupère l'équipe sélectionnée : c'est un object dynamic, il faut le caster en Team sinon il tombe en erreur lors de l'appel des services avec un Team en argument
             if (teamListBox.SelectedItem != null)
             {
-                // Changed only when a new item is selected. An empty selection leaves the previous
-                // team in place.
+                // Changed only when a new item is selected (or cleared when the team is deleted).
+                // An empty selection leaves the previous team in place.
                 SelectedTeam = teamListBox.SelectedItem as Team;
             }
         }
@@ -105,6 +105,7 @@ namespace PlanningProCore.Views
                 if (teamService.RemoveTeam(SelectedTeam.ID))
                 {
                     listTeams.Remove(SelectedTeam);
+                    SelectedTeam = null;
                 }
             }
             Mouse.OverrideCursor = Cursors.Arrow;
