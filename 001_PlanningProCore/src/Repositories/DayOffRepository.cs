@@ -52,9 +52,9 @@ namespace PlanningProCore.Repositories
                                              [Caption] = @caption
                                        WHERE [ID] = @ID ";
 
-                dbcmd.AddParameter("Date", (object)item.date);
-                dbcmd.AddParameter("caption", (object)item.Caption);
-                dbcmd.AddParameter("ID", (object)item.ID);
+                dbcmd.AddParameter("Date", item.date);
+                dbcmd.AddParameter("caption", item.Caption);
+                dbcmd.AddParameter("ID", item.ID);
 
                 return dbcmd.ExecuteNonQuery() != 0;
             }
@@ -74,9 +74,9 @@ namespace PlanningProCore.Repositories
                                                   @Caption,
                                                   @Color )";
 
-                dbcmd.AddParameter("date", (object)newDayOff.date);
-                dbcmd.AddParameter("Caption", (object)newDayOff.Caption);
-                dbcmd.AddParameter("Color", (object)newDayOff.Color);
+                dbcmd.AddParameter("date", newDayOff.date);
+                dbcmd.AddParameter("Caption", newDayOff.Caption);
+                dbcmd.AddParameter("Color", newDayOff.Color);
 
                 // last_insert_rowid runs on the same command and connection right after the
                 // insert, so it yields the ID of the row just added.
@@ -109,7 +109,7 @@ namespace PlanningProCore.Repositories
                 dbcmd.CommandText = $@" DELETE FROM [{tableName}]
                                                WHERE [ID] = @ID";
 
-                dbcmd.AddParameter("ID", (object)ID);
+                dbcmd.AddParameter("ID", ID);
 
                 // Returns false when no row has this ID, so removing the same ID twice gives false
                 // the second time.

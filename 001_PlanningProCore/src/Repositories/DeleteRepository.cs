@@ -62,8 +62,8 @@ namespace PlanningProCore.Repositories
                                                 )
                                        GROUP BY [{nameTableResource}].ID ORDER BY Ordre";
 
-                    dbcmd.AddParameter("@dateFrom", (object)dateFrom);
-                    dbcmd.AddParameter("@dateTo", (object)dateTo);
+                    dbcmd.AddParameter("@dateFrom", dateFrom);
+                    dbcmd.AddParameter("@dateTo", dateTo);
 
                     return new List<DeleteReponse>(dbcmd.ExecuteTable<DeleteReponse>().ToList());
                 }
@@ -122,9 +122,9 @@ namespace PlanningProCore.Repositories
                                                 )
                                        GROUP BY [{nameTableResource}].ID ORDER BY Ordre";
 
-                    dbcmd.AddParameter("@dateFrom", (object)dateFrom);
-                    dbcmd.AddParameter("@dateTo", (object)dateTo);
-                    dbcmd.AddParameter("@teamAllowed", (object)teamAllowed);
+                    dbcmd.AddParameter("@dateFrom", dateFrom);
+                    dbcmd.AddParameter("@dateTo", dateTo);
+                    dbcmd.AddParameter("@teamAllowed", teamAllowed);
 
                     return new List<DeleteReponse>(dbcmd.ExecuteTable<DeleteReponse>().ToList());
                 }
@@ -153,9 +153,9 @@ namespace PlanningProCore.Repositories
                                          AND datEnd <= @dateTo 
                                          AND NOT COALESCE(Task.Deleted, 0) ";
 
-                dbcmd.AddParameter("IDLastUser", (object)UACId);
-                dbcmd.AddParameter("dateFrom", (object)dateFrom);
-                dbcmd.AddParameter("dateTo", (object)dateTo);
+                dbcmd.AddParameter("IDLastUser", UACId);
+                dbcmd.AddParameter("dateFrom", dateFrom);
+                dbcmd.AddParameter("dateTo", dateTo);
 
                 // True when at least one task was marked. False also when every matching task had
                 // already been deleted.
@@ -178,10 +178,10 @@ namespace PlanningProCore.Repositories
                                          AND IDUser = @resourceID
                                          AND NOT COALESCE(Task.Deleted, 0) ";
 
-                dbcmd.AddParameter("IDLastUser", (object)UACId);
-                dbcmd.AddParameter("dateFrom", (object)dateFrom);
-                dbcmd.AddParameter("dateTo", (object)dateTo);
-                dbcmd.AddParameter("resourceID", (object)resourceID);
+                dbcmd.AddParameter("IDLastUser", UACId);
+                dbcmd.AddParameter("dateFrom", dateFrom);
+                dbcmd.AddParameter("dateTo", dateTo);
+                dbcmd.AddParameter("resourceID", resourceID);
 
                 return dbcmd.ExecuteNonQuery() != 0;
             }
@@ -214,10 +214,10 @@ namespace PlanningProCore.Repositories
                                                 AND [RT].IDteam = @teamID 
                                               ) ";
 
-                dbcmd.AddParameter("IDLastUser", (object)UACId);
-                dbcmd.AddParameter("dateFrom", (object)dateFrom);
-                dbcmd.AddParameter("dateTo", (object)dateTo);
-                dbcmd.AddParameter("teamID", (object)teamID);
+                dbcmd.AddParameter("IDLastUser", UACId);
+                dbcmd.AddParameter("dateFrom", dateFrom);
+                dbcmd.AddParameter("dateTo", dateTo);
+                dbcmd.AddParameter("teamID", teamID);
 
                 return dbcmd.ExecuteNonQuery() != 0;
             }
