@@ -7,7 +7,6 @@ using PlanningProLibrary.Models;
 
 using System.Collections.Generic;
 using System.Data;
-using System.Linq;
 
 namespace PlanningProCore.Repositories
 {
@@ -30,7 +29,7 @@ namespace PlanningProCore.Repositories
                                             FROM [" + tableName + @"]
                                         ORDER BY date ";
 
-                    return new List<DayOff>(dbcmd.ExecuteTable<DayOff>().ToList());
+                    return new List<DayOff>(dbcmd.ExecuteTable<DayOff>());
                 }
             }
             else

@@ -8,7 +8,6 @@ using PlanningProLibrary.Models;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Linq;
 
 namespace PlanningProCore.Repositories
 {
@@ -65,7 +64,7 @@ namespace PlanningProCore.Repositories
                     dbcmd.AddParameter("@dateFrom", dateFrom);
                     dbcmd.AddParameter("@dateTo", dateTo);
 
-                    return new List<DeleteReponse>(dbcmd.ExecuteTable<DeleteReponse>().ToList());
+                    return new List<DeleteReponse>(dbcmd.ExecuteTable<DeleteReponse>());
                 }
             }
             else
@@ -126,7 +125,7 @@ namespace PlanningProCore.Repositories
                     dbcmd.AddParameter("@dateTo", dateTo);
                     dbcmd.AddParameter("@teamAllowed", teamAllowed);
 
-                    return new List<DeleteReponse>(dbcmd.ExecuteTable<DeleteReponse>().ToList());
+                    return new List<DeleteReponse>(dbcmd.ExecuteTable<DeleteReponse>());
                 }
             }
             else

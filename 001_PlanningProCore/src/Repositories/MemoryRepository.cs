@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data;
-using System.Linq;
 
 namespace PlanningProCore.Repositories
 {
@@ -30,7 +29,7 @@ namespace PlanningProCore.Repositories
                                             FROM [{tableName}]
                                         ORDER BY date ");
                     // Rows come back sorted by date, oldest first.
-                    return new List<Memory>(command.ExecuteTable<Memory>().ToList());
+                    return new List<Memory>(command.ExecuteTable<Memory>());
                 }
             }
             else return new List<Memory>();

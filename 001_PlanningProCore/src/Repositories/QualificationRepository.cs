@@ -4,7 +4,6 @@ using PlanningProCore.Services;
 using PlanningProLibrary.Models;
 using System.Collections.Generic;
 using System.Data;
-using System.Linq;
 
 namespace PlanningProCore.Repositories
 {
@@ -26,7 +25,7 @@ namespace PlanningProCore.Repositories
                                             FROM [{tableName}]
                                         ORDER BY Name
                                         COLLATE NOCASE");
-                    return new List<Qualification>(command.ExecuteTable<Qualification>().ToList());
+                    return new List<Qualification>(command.ExecuteTable<Qualification>());
                 }
             }
             else return new List<Qualification>();
