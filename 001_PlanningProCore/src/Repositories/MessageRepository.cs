@@ -46,9 +46,9 @@ namespace PlanningProCore.Repositories
         private List<Message> ReadFile(string filePath, List<Message> messages)
         {
             // Encoding.Default is the system ANSI code page, so the files must be saved in it.
-            var x = File.ReadAllLines(filePath, Encoding.Default);
-            bool text = false;
-            foreach (var item in x)
+            var lines = File.ReadAllLines(filePath, Encoding.Default);
+            bool insideText = false;
+            foreach (var item in lines)
             {
 
                 // Tag lines are matched case-insensitively and must stand alone on their line;
@@ -56,11 +56,11 @@ namespace PlanningProCore.Repositories
                 switch (item.ToLower())
                 {
                     case "": continue;
-                    case "<text>": text = true; continue;
-                    case "</text>": text = false; continue;
+                    case "<text>": insideText = true; continue;
+                    case "</text>": insideText = false; continue;
                 }
 
-                if (text && item.IndexOf("==",0) != -1)
+                if (insideText && item.IndexOf("==",0) != -1)
                 {
                     var msg = new Message();
                     // Splitting on the chars of "==" with a limit of 2 cuts at the first '=',

@@ -112,13 +112,13 @@ namespace PlanningProCore.Views
         /// Depth-first search of the visual tree. Returns the first T found, or null when the start
         /// is null or holds no T.
         /// </summary>
-        private T FindVisualChild<T>(DependencyObject depencencyObject) where T : DependencyObject
+        private T FindVisualChild<T>(DependencyObject dependencyObject) where T : DependencyObject
         {
-            if (depencencyObject != null)
+            if (dependencyObject != null)
             {
-                for (int i = 0; i < VisualTreeHelper.GetChildrenCount(depencencyObject); i++)
+                for (int i = 0; i < VisualTreeHelper.GetChildrenCount(dependencyObject); i++)
                 {
-                    DependencyObject child = VisualTreeHelper.GetChild(depencencyObject, i);
+                    DependencyObject child = VisualTreeHelper.GetChild(dependencyObject, i);
 
                     var result = (child as T) ?? FindVisualChild<T>(child);
                     if (result != null)

@@ -29,7 +29,7 @@ namespace PlanningProCore.Views
         {
             InitializeComponent();
             Translation();
-            Closed += new System.EventHandler(TeamView_Closed);
+            Closed += TeamView_Closed;
             teamService = new TeamService();
             listTeams = new ObservableCollection<Team>(teamService.GetTeams());
             teamListBox.ItemsSource = listTeams;
@@ -47,7 +47,7 @@ namespace PlanningProCore.Views
         {
             InitializeComponent();
             Translation();
-            Closed += new System.EventHandler(TeamView_Closed);
+            Closed += TeamView_Closed;
             teamService = new TeamService();
             listTeams = JsonConvert.DeserializeObject<ObservableCollection<Team>>(jsonTeam);
             teamListBox.ItemsSource = listTeams;

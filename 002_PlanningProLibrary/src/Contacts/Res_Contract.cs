@@ -50,10 +50,10 @@ namespace PlanningProLibrary.Contacts
                     // and, unlike DateIn, is left as it is.
                     return DateTime.Now;
                 }
-                DateTime dateIn;
-                bool ok = DateTime.TryParseExact(DateOut, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.AllowLeadingWhite, out dateIn);
+                DateTime dateOut;
+                bool ok = DateTime.TryParseExact(DateOut, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.AllowLeadingWhite, out dateOut);
                 if (ok)
-                    return dateIn;
+                    return dateOut;
                 else
                     return DateTime.Now;
             }
